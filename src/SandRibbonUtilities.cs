@@ -37,7 +37,7 @@ namespace CalroVex.RibbonSupport
                                 }
                                 //If there is an items list in this button and that list contains a menu
                                 //we need to search that.
-                                else if((widget as Button).PopupWidget != null && ((widget as Button).PopupWidget).Items != null && (((widget as Button).PopupWidget as ParentWidgetBase).Items)[0] is Menu)
+                                else if((widget as Button).PopupWidget != null && ((widget as Button).PopupWidget).Items != null && ((widget as Button).PopupWidget).Items.Count > 0 && (((widget as Button).PopupWidget as ParentWidgetBase).Items)[0] is Menu)
                                 {
                                     Menu menu = ((widget as Button).PopupWidget as ParentWidgetBase).Items[0] as Menu;
                                     //Go through any of the menu items
@@ -155,5 +155,40 @@ namespace CalroVex.RibbonSupport
             return bb;
         }
 
+        /// <summary>
+        /// Looks for a widget with the given name: the widget itself, else the items of its
+        /// popup or of its own items, searched the same way.
+        /// </summary>
+        /// <param name="widget">The widget to start from</param>
+        /// <param name="name">The name to look for</param>
+        /// <returns>The first widget with the name. Null if not found.</returns>
+        static public WidgetBase FindWidgetFromName(WidgetBase widget, string name)
+        {
+            if (widget.Name == name)
+                return widget;
+
+            WidgetBase found = null;
+            if (widget is Button)
+                found = FindWidgetInItems((widget as Button).PopupWidget, name);
+            else if (widget is RibbonGallery)
+                found = FindWidgetInItems((widget as RibbonGallery).PopupWidget, name);
+            if (found == null)
+                found = FindWidgetInItems(widget as ParentWidgetBase, name);
+            return found;
+        }
+
+        static private WidgetBase FindWidgetInItems(ParentWidgetBase parent, string name)
+        {
+            if (parent != null)
+            {
+                foreach (WidgetBase item in parent.Items)
+                {
+                    WidgetBase found = FindWidgetFromName(item, name);
+                    if (found != null)
+                        return found;
+                }
+            }
+            return null;
+        }
     }
 }
