@@ -13,7 +13,7 @@ namespace CalroVex.RibbonSupport.Tests
     {
         private readonly CultureInfo _uiCulture = Thread.CurrentThread.CurrentUICulture;
         private readonly string _file = Path.GetTempFileName();
-        private readonly Button _paste = new Button { ToolTip = new SuperToolTip("Paste", "Pastes.", null, false) };
+        private readonly Button _paste;
         private readonly MenuItem _pasteText = new MenuItem { ToolTip = new SuperToolTip("Paste as Text", "Pastes text.", null, false) };
         private readonly Button _cut = new Button { ToolTip = new SuperToolTip("Cut", "Cuts.", null, false) };
         private readonly Button _copy = new Button { ToolTip = new SuperToolTip("Copy", "Copies.", null, false) };
@@ -21,10 +21,9 @@ namespace CalroVex.RibbonSupport.Tests
 
         public ToolTipLocalizationTests()
         {
-            Button pasteButton = Build.ButtonWithMenu("Paste", _pasteText);
-            pasteButton.Guid = _paste.Guid;
-            pasteButton.ToolTip = _paste.ToolTip;
-            _form.Controls.Add(Build.Ribbon("Home", Build.Chunk("Clipboard", pasteButton, _cut, _copy)));
+            _paste = Build.ButtonWithMenu("Paste", _pasteText);
+            _paste.ToolTip = new SuperToolTip("Paste", "Pastes.", null, false);
+            _form.Controls.Add(Build.Ribbon("Home", Build.Chunk("Clipboard", _paste, _cut, _copy)));
             File.WriteAllText(_file, "<ToolTips>" +
                 Entry(_paste, "<FeatureName>Einfügen</FeatureName><Description>Fügt ein.</Description>") +
                 Entry(_pasteText, "<FeatureName>Als Text einfügen</FeatureName><Description>Fügt Text ein.</Description>") +
