@@ -33,7 +33,7 @@ namespace Divelements.SandRibbon
         public WidgetBase ParentItem { get; internal set; }
         public Size MinimumSize { get; set; }
         public WidgetEdges Padding { get; set; }
-        public Rectangle Bounds { get; private set; }
+        internal Rectangle Bounds { get; private set; }
 
         public Rectangle BoundsWithoutPadding
         {
