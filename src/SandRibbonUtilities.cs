@@ -37,9 +37,9 @@ namespace CalroVex.RibbonSupport
                                 }
                                 //If there is an items list in this button and that list contains a menu
                                 //we need to search that.
-                                else if((widget as Button).PopupWidget != null && ((widget as Button).PopupWidget).Items != null && ((widget as Button).PopupWidget).Items.Count > 0 && (((widget as Button).PopupWidget as ParentWidgetBase).Items)[0] is Menu)
+                                else if((widget as Button).PopupWidget != null && (widget as Button).PopupWidget.Items != null && (widget as Button).PopupWidget.Items.Count > 0 && (widget as Button).PopupWidget.Items[0] is Menu)
                                 {
-                                    Menu menu = ((widget as Button).PopupWidget as ParentWidgetBase).Items[0] as Menu;
+                                    Menu menu = (widget as Button).PopupWidget.Items[0] as Menu;
                                     //Go through any of the menu items
                                     if (menu != null)
                                     {
@@ -141,7 +141,7 @@ namespace CalroVex.RibbonSupport
                     // chunk, item order is returned.
                     for (int i = 0, iMax = t.Chunks.Count; i < iMax && bb == null; i++)
                     { 
-                        var ribbonChunk = (RibbonChunk)t.Chunks[i];
+                        var ribbonChunk = t.Chunks[i];
                         for (int j = 0, jMax = ribbonChunk.Items.Count; j < jMax && bb == null; j++)
                         { 
                             bb = FindWidgetFromName(ribbonChunk.Items[j], toFind);

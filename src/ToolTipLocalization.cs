@@ -39,15 +39,13 @@ namespace CalroVex.RibbonSupport
                         Ribbon rib = cont as Ribbon;
                         if (null != rib)
                         {
-                            foreach (object tabObj in rib.Tabs)
+                            foreach (RibbonTab tab in rib.Tabs)
                             {
+                                foreach (RibbonChunk chunk in tab.Chunks)
                                 {
-                                    foreach (object chunkObj in ((RibbonTab)tabObj).Chunks)
+                                    foreach (WidgetBase wb in chunk.Items)
                                     {
-                                        foreach (WidgetBase wb in ((RibbonChunk)chunkObj).Items)
-                                        {
-                                            ProcessWidgitBaseObject(wb);
-                                        }
+                                        ProcessWidgitBaseObject(wb);
                                     }
                                 }
                             }
