@@ -132,27 +132,27 @@ namespace CalroVex.RibbonSupport
         /// <returns></returns>
         static public WidgetBase FindControl(Ribbon ribbon, string toFind)
         {
-            WidgetBase bb = null;
+            WidgetBase findWidget = null;
             if (ribbon != null)
             {
                 foreach (RibbonTab t in ribbon.Tabs)
                 {
                     // Both loops stop as soon as a match is found, so the first widget in tab,
                     // chunk, item order is returned.
-                    for (int i = 0, iMax = t.Chunks.Count; i < iMax && bb == null; i++)
+                    for (int i = 0, iMax = t.Chunks.Count; i < iMax && findWidget == null; i++)
                     { 
                         var ribbonChunk = t.Chunks[i];
-                        for (int j = 0, jMax = ribbonChunk.Items.Count; j < jMax && bb == null; j++)
+                        for (int j = 0, jMax = ribbonChunk.Items.Count; j < jMax && findWidget == null; j++)
                         { 
-                            bb = FindWidgetFromName(ribbonChunk.Items[j], toFind);
+                            findWidget = FindWidgetFromName(ribbonChunk.Items[j], toFind);
                         }
                     }
                     //Did we find it?
-                    if (bb != null)
+                    if (findWidget != null)
                         break;
                 }
             }
-            return bb;
+            return findWidget;
         }
 
         /// <summary>

@@ -76,11 +76,11 @@ namespace CalroVex.RibbonSupport.SandRibbon
                     {
                         int itemWidth = (gb.MinimumSize.Width + gb.Padding.Horizontal);
                         int itemHeight = (gb.MinimumSize.Height + gb.Padding.Vertical);
-                        int c_cMostRecentLines = 5, c_cColumns = 8;
+                        int c_cRows = 5, c_cColumns = 8;
                         // Sized for eight columns by five rows plus a 2 pixel border; with 12
                         // pixel buttons and 3 pixel padding each side, 18 times 8 plus 2 gives 146
                         // by 92.
-                        gallery.ViewportSize = new Size(itemWidth * c_cColumns + 2, itemHeight * c_cMostRecentLines + 2);
+                        gallery.ViewportSize = new Size(itemWidth * c_cColumns + 2, itemHeight * c_cRows + 2);
                     }
                 }
             }

@@ -100,10 +100,10 @@ namespace CalroVex.RibbonSupport.ToolStripControls
         {
             // Only Tag and Name are copied; colour, FeatureName, ContextMenu and Clicked handlers
             // are not.
-            var mostrc = new ToolStripColorPicker();
-            mostrc.Tag = Tag;
-            mostrc.Name = Name;
-            return mostrc;
+            var clone = new ToolStripColorPicker();
+            clone.Tag = Tag;
+            clone.Name = Name;
+            return clone;
         }
         #endregion
 
